@@ -2066,7 +2066,7 @@ public class GE_GameData : MonoBehaviour {
 	}
 	
 	public static void dataLoad_armourInventory() {
-		string[] encodedItems = MGLocalStorage.getString("armourInventory").Split('^');
+		string[] encodedItems = MGLocalStorage.getString("armourInventory").Split('^', StringSplitOptions.RemoveEmptyEntries);
 		_armourInventory.Clear();
 		int num = -1;
 		for (int i = 0; i < encodedItems.Length; i++) {

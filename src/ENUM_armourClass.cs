@@ -1,0 +1,9 @@
+public enum ENUM_armourClass {
+	assault,
+	bombardier,
+	engineer,
+	recon,
+	rocketeer,
+	saboteur,
+	scientist
+}

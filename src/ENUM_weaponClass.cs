@@ -1,0 +1,9 @@
+public enum ENUM_weaponClass {
+	machineGun,
+	heavy,
+	mortar,
+	pistol,
+	rocketLauncher,
+	sniper,
+	random
+}

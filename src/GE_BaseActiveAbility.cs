@@ -1,0 +1,3 @@
+public class GE_BaseActiveAbility {
+	public string skillName;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class GE_BaseArmour : MonoBehaviour {
+	public string armourName;
+}

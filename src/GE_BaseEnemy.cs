@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class GE_BaseEnemy : MonoBehaviour {
+	public string UnitName;
+}

@@ -1,0 +1,3 @@
+public class GE_BasePassiveSkill {
+	public string skillName;
+}

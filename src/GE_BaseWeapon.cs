@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class GE_BaseWeapon : MonoBehaviour {
+	public string weaponName;
+}

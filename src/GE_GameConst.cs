@@ -1,0 +1,8 @@
+public class GE_GameConst {
+	public enum towerArchType {
+		basicTower,
+		gatlingTower,
+		teslaTower,
+		flameTower
+	}
+}
