@@ -40,24 +40,24 @@ public static class Game {
 	
 	// Writes each file's text (path, text, path, text, ...) into the output's Resources for the length of inAction, then puts back what was there.
 	public static void WithResources(Action inAction, params string[] inFilesAndTexts) {
+		string[] files = new string[inFilesAndTexts.Length];
 		string[] originals = new string[inFilesAndTexts.Length];
 		for (int i = 0; i < inFilesAndTexts.Length; i += 2) {
-			string file = Path.Combine(AppContext.BaseDirectory, "Resources", inFilesAndTexts[i]);
-			originals[i] = File.Exists(file) ? File.ReadAllText(file) : null;
-			Directory.CreateDirectory(Path.GetDirectoryName(file));
-			File.WriteAllText(file, inFilesAndTexts[i + 1]);
+			files[i] = Path.Combine(AppContext.BaseDirectory, "Resources", inFilesAndTexts[i]);
+			originals[i] = File.Exists(files[i]) ? File.ReadAllText(files[i]) : null;
+			Directory.CreateDirectory(Path.GetDirectoryName(files[i]));
+			File.WriteAllText(files[i], inFilesAndTexts[i + 1]);
 		}
 		try {
 			inAction();
 		}
 		finally {
 			for (int i = 0; i < inFilesAndTexts.Length; i += 2) {
-				string file = Path.Combine(AppContext.BaseDirectory, "Resources", inFilesAndTexts[i]);
 				if (originals[i] != null) {
-					File.WriteAllText(file, originals[i]);
+					File.WriteAllText(files[i], originals[i]);
 				}
 				else {
-					File.Delete(file);
+					File.Delete(files[i]);
 				}
 			}
 		}
