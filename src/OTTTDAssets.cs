@@ -762,10 +762,10 @@ public class OTTTDAssets : MonoBehaviour {
 		
 		if( spriteData != null )
 		{
-			spriteData.getUVs(0)[0].y -= (float)spriteData.h / (float)spriteData.sw * inTop;
-			spriteData.getUVs(0)[1].y -= (float)spriteData.h / (float)spriteData.sw * inTop;
-			spriteData.getUVs(0)[2].y += (float)spriteData.h / (float)spriteData.sw * inBottom;
-			spriteData.getUVs(0)[3].y += (float)spriteData.h / (float)spriteData.sw * inBottom;
+			spriteData.getUVs(0)[0].y -= (float)spriteData.h / (float)spriteData.sh * inTop;
+			spriteData.getUVs(0)[1].y -= (float)spriteData.h / (float)spriteData.sh * inTop;
+			spriteData.getUVs(0)[2].y += (float)spriteData.h / (float)spriteData.sh * inBottom;
+			spriteData.getUVs(0)[3].y += (float)spriteData.h / (float)spriteData.sh * inBottom;
 		}
 	}
 	

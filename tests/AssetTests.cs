@@ -169,10 +169,10 @@ public class AssetTests {
 			Assert.Equal(0.25f + 0.125f, uvs[2].x, 4);
 			Assert.Equal(0.5f - 0.0625f, uvs[1].x, 4);
 			Assert.Equal(0.5f - 0.0625f, uvs[3].x, 4);
-			Assert.Equal(0.5f - 0.0625f, uvs[0].y, 4);
-			Assert.Equal(0.5f - 0.0625f, uvs[1].y, 4);
-			Assert.Equal(0.25f + 0.03125f, uvs[2].y, 4);
-			Assert.Equal(0.25f + 0.03125f, uvs[3].y, 4);
+			Assert.Equal(0.5f - 0.125f, uvs[0].y, 4);
+			Assert.Equal(0.5f - 0.125f, uvs[1].y, 4);
+			Assert.Equal(0.25f + 0.0625f, uvs[2].y, 4);
+			Assert.Equal(0.25f + 0.0625f, uvs[3].y, 4);
 			
 			assets.contractUVsHorizontal("noSprite", 1f, 1f);
 		}, "spritesheets/ui_01.txt", "256 128\nbtn_ok 64 64 64 32\n");

@@ -1,10 +1,11 @@
-// Replacement for the studio's MGSpriteData: a sprite's size, its sheet's width and its UV corners.
+// Replacement for the studio's MGSpriteData: a sprite's size, its sheet's size and its UV corners.
 using UnityEngine;
 
 public class MGSpriteData {
 	public int w;
 	public int h;
 	public int sw;
+	public int sh;
 	
 	Vector2[] _uvs;
 	
@@ -12,6 +13,7 @@ public class MGSpriteData {
 		w = inW;
 		h = inH;
 		sw = inSheetWidth;
+		sh = inSheetHeight;
 		
 		float left = (float)inX / inSheetWidth;
 		float right = (float)(inX + inW) / inSheetWidth;
