@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class GE_GameData : MonoBehaviour {
