@@ -321,7 +321,7 @@ public class GE_GameData : MonoBehaviour {
 				XmlNode towerAttribute = towerObj.Attributes.GetNamedItem(towerKey);
 				if (towerAttribute != null) {
 					if (towerStringKeys.Contains(towerKey)) {
-						towerDictionary.Add(towerKey, towerAttribute.Value.ToString());
+						towerDictionary.Add(towerKey, towerAttribute.Value);
 					}
 					else {
 						towerDictionary.Add(towerKey, float.Parse(towerAttribute.Value));
@@ -1682,10 +1682,8 @@ public class GE_GameData : MonoBehaviour {
 		for (int i = 0; i < keys.Count; i++) {
 			if (_heroTeam.ContainsKey(keys[i])) {
 				GE_HeroDataFile heroData = _heroTeam[keys[i]];
-				string origData = string.Empty;
-				origData += heroData.serialize();
 				
-				MGLocalStorage.setString("heroTeam_slot"+heroData.teamIndex, origData);
+				MGLocalStorage.setString("heroTeam_slot"+heroData.teamIndex, heroData.serialize());
 			}
 		}
 		MGLocalStorage.setInt("activeSlot1", _activeHeroSlot1);
@@ -1945,13 +1943,10 @@ public class GE_GameData : MonoBehaviour {
 			tier = 1;
 		}
 		
-		ENUM_armourClass armrType = inClass;
-		
-		
 		GE_HeroArmour armrData = new GE_HeroArmour();
 		
-		armrData.armourClass = armrType;
-		switch (armrType) {
+		armrData.armourClass = inClass;
+		switch (inClass) {
 			case ENUM_armourClass.assault:
 				if (_armourPurchaseSequence_assault.Count >= tier) {
 					armrData.prefabName = _armourPurchaseSequence_assault[tier-1];

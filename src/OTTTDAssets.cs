@@ -600,8 +600,7 @@ public class OTTTDAssets : MonoBehaviour {
     }
     
     private List<string> loadHeroChatterForType(string inClassName, string inChatterType) {
-        List<string> s = MGSoundManager.instance.loadSoundsInFolder("hero_voices/"+inClassName+"/"+inChatterType);
-        return s;
+        return MGSoundManager.instance.loadSoundsInFolder("hero_voices/"+inClassName+"/"+inChatterType);
     }
     
     #endregion
