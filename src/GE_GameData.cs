@@ -112,7 +112,7 @@ public class GE_GameData : MonoBehaviour {
 	static int _activeHeroSlot3 = -1;
 	
 	static int _techLevel;
-	static int _pendingHeroSlotsUnlock;
+	static int _heroSlotsUnlocked;
 	static int _heroCoins;
 	static int _numGems;
 	
@@ -1062,7 +1062,7 @@ public class GE_GameData : MonoBehaviour {
 	
 	public static void loadCoreValuesOnCurrentSlot() {
 		_techLevel = MGLocalStorage.getInt("techLevel", 0);
-		_pendingHeroSlotsUnlock = MGLocalStorage.getInt("heroSlotsUnlocked", 0);
+		_heroSlotsUnlocked = MGLocalStorage.getInt("heroSlotsUnlocked", 0);
 		_heroCoins = MGLocalStorage.getInt("heroCoins", 0);
 		_numGems = MGLocalStorage.getInt("gems", 0);
 	}
@@ -1087,7 +1087,7 @@ public class GE_GameData : MonoBehaviour {
 		_inventoryUniqueArmourIDGlobal = 0;
 		
 		_techLevel = 0;
-		_pendingHeroSlotsUnlock = 0;
+		_heroSlotsUnlocked = 0;
 		_heroCoins = 0;
 		_numGems = 0;
 	}
@@ -1509,11 +1509,11 @@ public class GE_GameData : MonoBehaviour {
 	
 	#region Gang Money & Supply
 	public static void setHeroSlotsUnlocked(int inVal, bool overrideCheck = false) {
-		if (inVal < _pendingHeroSlotsUnlock && !overrideCheck) {
+		if (inVal < _heroSlotsUnlocked && !overrideCheck) {
 			return;
 		}
 		MGLocalStorage.setInt("heroSlotsUnlocked", inVal);
-		_pendingHeroSlotsUnlock = inVal;
+		_heroSlotsUnlocked = inVal;
 	}
 	// $$$
 	public static int getNumHeroCoins() {
@@ -1830,9 +1830,9 @@ public class GE_GameData : MonoBehaviour {
 				return null;
 		}
 		
-		int num = (int)(UnityEngine.Random.value*UnityEngine.Random.value*UnityEngine.Random.value*UnityEngine.Random.value*UnityEngine.Random.value*5f);
+		int numBonuses = (int)(UnityEngine.Random.value*UnityEngine.Random.value*UnityEngine.Random.value*UnityEngine.Random.value*UnityEngine.Random.value*5f);
 		
-		for (int i = 0; i < num; i++) {
+		for (int i = 0; i < numBonuses; i++) {
 			List<int> bonusIDs = new List<int>();
 			bonusIDs.AddRange(_weaponBonusIDs.Keys);
 			wpnData.addBonusEffect(MGTools.getRandomElementFromList<int>(bonusIDs), 1);
@@ -2062,16 +2062,16 @@ public class GE_GameData : MonoBehaviour {
 	public static void dataLoad_armourInventory() {
 		string[] encodedItems = MGLocalStorage.getString("armourInventory").Split('^', StringSplitOptions.RemoveEmptyEntries);
 		_armourInventory.Clear();
-		int num = -1;
+		int largestID = -1;
 		for (int i = 0; i < encodedItems.Length; i++) {
-			GE_HeroArmour ddata = new GE_HeroArmour();
-			ddata.deserializeData(encodedItems[i]);
-			if (ddata.uniqueID > num) {
-				num = ddata.uniqueID;
+			GE_HeroArmour armrData = new GE_HeroArmour();
+			armrData.deserializeData(encodedItems[i]);
+			if (armrData.uniqueID > largestID) {
+				largestID = armrData.uniqueID;
 			}
-			_armourInventory.Add(ddata.uniqueID, ddata);
+			_armourInventory.Add(armrData.uniqueID, armrData);
 		}
-		_inventoryUniqueArmourIDGlobal = num+1;
+		_inventoryUniqueArmourIDGlobal = largestID+1;
 	}
 	
 	#endregion
@@ -2092,7 +2092,7 @@ public class GE_GameData : MonoBehaviour {
 	}
 	
 	public static int getHeroSlotsUnlocked() {
-		return _pendingHeroSlotsUnlock;
+		return _heroSlotsUnlocked;
 	}
 	
 	#endregion
